@@ -111,7 +111,7 @@ namespace Braretor.Tests
             Soil_Enter enter = Shown<Soil_Enter>();
             Assert.False(soil.Visible);
             Assert.Equal(new[] { "الک سایز 3", "الک نمره 4", "مجموع" }, new[] { "lbl0", "lbl1", "lblSUM" }.Select(name => Find<Label>(enter, name).Text));
-            Assert.Equal(3, new[] { "txt0", "txt1", "txtSUM" }.Select(name => Find<TextBox>(enter, name)).Count());
+            Assert.All(new[] { "txt0", "txt1", "txtSUM" }, name => Find<TextBox>(enter, name));
 
             Find<Button>(enter, "btnPre").PerformClick();
             Soil back = Shown<Soil>();
