@@ -37,10 +37,10 @@ namespace WindowsFormsApplication1
                     this.WindowState = FormWindowState.Maximized;
                 }
                 this.first = true;
-                int num = this.cs.GetCount() + 1;
-                TextBox[] boxArray = new TextBox[num];
+                int count = this.cs.GetCount() + 1;
+                TextBox[] boxArray = new TextBox[count];
                 Font font = new Font("Tahoma", 13f);
-                Label[] labelArray = new Label[num];
+                Label[] labelArray = new Label[count];
                 for (int i = 0; i < (boxArray.Length - 1); i++)
                 {
                     boxArray[i] = new TextBox();
@@ -104,23 +104,23 @@ namespace WindowsFormsApplication1
                 this.Controls.Add(labelArray[boxArray.Length - 1]);
                 labelArray[boxArray.Length - 1].Parent = this.panel1;
                 labelArray[boxArray.Length - 1].Location = new System.Drawing.Point(830 - labelArray[boxArray.Length - 1].Width - (((boxArray.Length - 1) / 8) * 280), boxArray[boxArray.Length - 1].Location.Y + 2);
-                int num2 = -1;
+                int value = -1;
                 foreach (Control control in this.panel1.Controls)
                 {
                     if (control is TextBox)
                     {
-                        TextBox box2 = control as TextBox;
-                        if (box2.Name != "txtSUM")
+                        TextBox box = control as TextBox;
+                        if (box.Name != "txtSUM")
                         {
-                            num2 = this.cs.GetValue(Convert.ToInt32(box2.Tag));
+                            value = this.cs.GetValue(Convert.ToInt32(box.Tag));
                         }
                         else
                         {
-                            num2 = this.cs.GetSum();
+                            value = this.cs.GetSum();
                         }
-                        if (num2 != -1)
+                        if (value != -1)
                         {
-                            box2.Text = num2.ToString();
+                            box.Text = value.ToString();
                         }
                     }
                 }
