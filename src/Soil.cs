@@ -44,9 +44,9 @@ namespace WindowsFormsApplication1
                     this.boxArray[i].Name = "chk" + i;
                     this.boxArray[i].Text = this.names[i];
                     this.boxArray[i].Font = font;
-                    this.boxArray[i].ForeColor = System.Drawing.Color.FromArgb(0x77, 0x77, 0x77);
+                    this.boxArray[i].ForeColor = System.Drawing.Color.FromArgb(119, 119, 119);
                     this.boxArray[i].Size = new System.Drawing.Size(250, 32);
-                    this.boxArray[i].Location = new System.Drawing.Point(330 - ((i / 10) * 290), 0x48 + (0x24 * (i % 10)));
+                    this.boxArray[i].Location = new System.Drawing.Point(330 - ((i / 10) * 290), 72 + (36 * (i % 10)));
                     this.boxArray[i].Checked = this.cs.IsChecked(this.names[i]);
                     this.Controls.Add(this.boxArray[i]);
                     this.boxArray[i].Parent = this.panel1;

@@ -69,7 +69,7 @@ namespace WindowsFormsApplication1
             {
                 Graphics g = e.Graphics;
                 Font font = new Font("Tahoma", 10f);
-                Brush brush = new SolidBrush(System.Drawing.Color.FromArgb(0x77, 0x77, 0x77));
+                Brush brush = new SolidBrush(System.Drawing.Color.FromArgb(119, 119, 119));
                 Pen grid = new Pen(System.Drawing.Color.FromArgb(204, 204, 204));
                 Rectangle area = new Rectangle(100, 80, this.ClientSize.Width - 150, this.ClientSize.Height - 200);
                 for (int i = 0; i <= 4; i++)

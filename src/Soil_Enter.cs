@@ -49,27 +49,27 @@ namespace WindowsFormsApplication1
                     boxArray[i].BackColor = System.Drawing.Color.White;
                     boxArray[i].BorderStyle = BorderStyle.FixedSingle;
                     boxArray[i].Font = font;
-                    boxArray[i].ForeColor = System.Drawing.Color.FromArgb(0x77, 0x77, 0x77);
+                    boxArray[i].ForeColor = System.Drawing.Color.FromArgb(119, 119, 119);
                     boxArray[i].TextAlign = HorizontalAlignment.Center;
                     boxArray[i].MaxLength = 7;
                     boxArray[i].KeyPress += new KeyPressEventHandler(this.textBox_KeyPress);
                     this.Controls.Add(boxArray[i]);
                     boxArray[i].Parent = this.panel1;
-                    boxArray[i].Location = new System.Drawing.Point(0x250 - ((i / 8) * 280), 0x3f + (0x2c * i));
-                    if (i >= 0x10)
+                    boxArray[i].Location = new System.Drawing.Point(592 - ((i / 8) * 280), 63 + (44 * i));
+                    if (i >= 16)
                     {
-                        boxArray[i].Location = new System.Drawing.Point(boxArray[i].Location.X, 0x3f + (0x2c * (i - 0x10)));
+                        boxArray[i].Location = new System.Drawing.Point(boxArray[i].Location.X, 63 + (44 * (i - 16)));
                     }
                     else if (i >= 8)
                     {
-                        boxArray[i].Location = new System.Drawing.Point(boxArray[i].Location.X, 0x3f + (0x2c * (i - 8)));
+                        boxArray[i].Location = new System.Drawing.Point(boxArray[i].Location.X, 63 + (44 * (i - 8)));
                     }
                     labelArray[i] = new Label();
                     labelArray[i].Name = "lbl" + i;
                     labelArray[i].Text = this.cs.GetName(i);
                     labelArray[i].Font = font;
                     labelArray[i].AutoSize = true;
-                    labelArray[i].ForeColor = System.Drawing.Color.FromArgb(0x77, 0x77, 0x77);
+                    labelArray[i].ForeColor = System.Drawing.Color.FromArgb(119, 119, 119);
                     this.Controls.Add(labelArray[i]);
                     labelArray[i].Parent = this.panel1;
                     labelArray[i].Location = new System.Drawing.Point(830 - labelArray[i].Width - ((i / 8) * 280), boxArray[i].Location.Y + 2);
@@ -80,27 +80,27 @@ namespace WindowsFormsApplication1
                 boxArray[boxArray.Length - 1].BackColor = System.Drawing.Color.White;
                 boxArray[boxArray.Length - 1].BorderStyle = BorderStyle.FixedSingle;
                 boxArray[boxArray.Length - 1].Font = font;
-                boxArray[boxArray.Length - 1].ForeColor = System.Drawing.Color.FromArgb(0x77, 0x77, 0x77);
+                boxArray[boxArray.Length - 1].ForeColor = System.Drawing.Color.FromArgb(119, 119, 119);
                 boxArray[boxArray.Length - 1].TextAlign = HorizontalAlignment.Center;
                 boxArray[boxArray.Length - 1].MaxLength = 9;
                 boxArray[boxArray.Length - 1].KeyPress += new KeyPressEventHandler(this.textBox_KeyPress);
                 this.Controls.Add(boxArray[boxArray.Length - 1]);
                 boxArray[boxArray.Length - 1].Parent = this.panel1;
-                boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(0x250 - (((boxArray.Length - 1) / 8) * 280), 0x3f + (0x2c * (boxArray.Length - 1)));
-                if ((boxArray.Length - 1) >= 0x10)
+                boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(592 - (((boxArray.Length - 1) / 8) * 280), 63 + (44 * (boxArray.Length - 1)));
+                if ((boxArray.Length - 1) >= 16)
                 {
-                    boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(boxArray[boxArray.Length - 1].Location.X, 0x3f + (0x2c * ((boxArray.Length - 1) - 0x10)));
+                    boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(boxArray[boxArray.Length - 1].Location.X, 63 + (44 * ((boxArray.Length - 1) - 16)));
                 }
                 else if (boxArray.Length >= 9)
                 {
-                    boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(boxArray[boxArray.Length - 1].Location.X, 0x3f + (0x2c * ((boxArray.Length - 1) - 8)));
+                    boxArray[boxArray.Length - 1].Location = new System.Drawing.Point(boxArray[boxArray.Length - 1].Location.X, 63 + (44 * ((boxArray.Length - 1) - 8)));
                 }
                 labelArray[boxArray.Length - 1] = new Label();
                 labelArray[boxArray.Length - 1].Name = "lblSUM";
                 labelArray[boxArray.Length - 1].Text = "مجموع";
                 labelArray[boxArray.Length - 1].Font = font;
                 labelArray[boxArray.Length - 1].AutoSize = true;
-                labelArray[boxArray.Length - 1].ForeColor = System.Drawing.Color.FromArgb(0x77, 0x77, 0x77);
+                labelArray[boxArray.Length - 1].ForeColor = System.Drawing.Color.FromArgb(119, 119, 119);
                 this.Controls.Add(labelArray[boxArray.Length - 1]);
                 labelArray[boxArray.Length - 1].Parent = this.panel1;
                 labelArray[boxArray.Length - 1].Location = new System.Drawing.Point(830 - labelArray[boxArray.Length - 1].Width - (((boxArray.Length - 1) / 8) * 280), boxArray[boxArray.Length - 1].Location.Y + 2);
@@ -136,7 +136,7 @@ namespace WindowsFormsApplication1
             try
             {
                 Soil soil = new Soil();
-                soil.Width = 0x26c;
+                soil.Width = 620;
                 soil.Show();
                 base.Hide();
             }
